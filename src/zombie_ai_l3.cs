@@ -1,0 +1,255 @@
+using System;
+
+[Serializable]
+public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
+	public UnityEngine.Transform target;
+
+	public float moveSpeed = 5.0f;
+
+	public UnityEngine.GameObject explossion;
+
+	public UnityEngine.GameObject fire;
+
+	public UnityEngine.Transform pivot_;
+
+	private float initial_pivot;
+
+	public int health = 0;
+
+	private UnityEngine.Animator animator_ = ((UnityEngine.Animator)(null));
+
+	private int object_state = 0;
+
+	private float slap_position = 9.910715f;
+
+	private UnityEngine.Transform transform_ = ((UnityEngine.Transform)(null));
+
+	private float count = 0.0f;
+
+	private float shoot_count = 0.0f;
+
+	private int anim_attack = 0;
+
+	private int last_anim_attack = 0;
+
+	private bool player_get_attack = false;
+
+	private float attack_time = 0.0f;
+
+	private Achivements objectives;
+
+	/// <summary>
+	/// Needs scene objects named "Objectives" (carrying Achivements) and "Character". Without them
+	/// the lookups below throw.
+	/// </summary>
+	public virtual void Start() {
+		initial_pivot = pivot_.transform.position.y;
+		objectives = ((Achivements)(UnityEngine.GameObject.Find("Objectives").GetComponent<Achivements>()));
+		animator_ = ((UnityEngine.Animator)(pivot_.GetComponent<UnityEngine.Animator>()));
+		object_state = 1;
+		transform_ = transform;
+		UnityEngine.GameObject player;
+		pivot_.transform.rotation = ((UnityEngine.Quaternion)(new UnityEngine.Quaternion(((float)pivot_.transform.rotation.x), ((float)(180)), ((float)pivot_.transform.rotation.z), ((float)pivot_.transform.rotation.w))));
+		player = UnityEngine.GameObject.Find("Character");
+		target = ((UnityEngine.Transform)(player.transform));
+		anim_attack = 0;
+	}
+
+	public virtual void Update() {
+		bool shouldMove = false;
+		// State 1 walks, 3 is a hit reaction, 4 attacks and 2 is dead. In state 1 the root moves
+		// along +z at moveSpeed per second until the pivot reaches slap_position.
+		if (object_state == 1) {
+			if (!(pivot_.transform.position.z <= slap_position)) {
+				transform_.position = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)transform_.position.x), ((float)transform_.position.y), ((float)(((float)transform_.position.z) + (UnityEngine.Time.deltaTime * moveSpeed))))));
+				shouldMove = true;
+			}
+		}
+		// Once the root stops advancing, the pivot faces the target and closes in. Within 2 units
+		// it enters state 4 (attacking) with anim_attack 1, so the first idle-tagged state flips
+		// it to 2.
+		if (!shouldMove && (object_state == 1)) {
+			pivot_.transform.LookAt(target);
+			if ((UnityEngine.Vector3.Distance(pivot_.transform.position, target.transform.position) >= 2)) {
+				UnityEngine.Vector3 dir = pivot_.transform.forward;
+				pivot_.transform.position = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)(pivot_.transform.position.x - (dir.x * UnityEngine.Time.deltaTime * moveSpeed))), ((float)pivot_.transform.position.y), ((float)(pivot_.transform.position.z - (dir.z * UnityEngine.Time.deltaTime * moveSpeed))))));
+			}
+			else {
+				object_state = 4;
+				anim_attack = 1;
+			}
+		}
+		else {
+			if ((object_state == 4)) {
+				Attak_get();
+			}
+		}
+
+		shoot_count += UnityEngine.Time.deltaTime;
+	}
+
+	public virtual void FixedUpdate() {
+		// Holds the pivot at the height it had in Start, whatever else moved it.
+		pivot_.transform.position = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)pivot_.transform.position.x), ((float)initial_pivot), ((float)pivot_.transform.position.z))));
+		Anim_Var_Check();
+		if(!(pivot_.transform.position.z >= slap_position)) {
+			animator_.SetBool("Slapp", true);
+		}
+		// count holds the death time, so the after-death component is enabled from three seconds
+		// after death onward.
+		if ((object_state == 2) && (UnityEngine.Time.time > (count + 3))) {
+			((Zombie_After_Death)((UnityEngine.Component)this.transform).gameObject.GetComponent<Zombie_After_Death>()).enabled = true;
+			objectives.local_zombies_killed = ((int)(objectives.local_zombies_killed + 1));
+		}
+	}
+
+	public virtual void Hit_Bullet(string hit) {
+		// Names other than these four body parts change neither health nor score.
+		switch (hit) {
+			case "fat_Z_leg": {
+				health -= 10;
+				objectives.local_score = ((int)(objectives.local_score + 10));
+				Anim_Check();
+				break;
+			}
+			case "fat_Z_arm": {
+				health -= 10;
+				objectives.local_score = ((int)(objectives.local_score + 10));
+				Anim_Check();
+				break;
+			}
+			case "fat_Z_body": {
+				health -= 20;
+				objectives.local_score = ((int)(objectives.local_score + 20));
+				Anim_Check();
+				break;
+			}
+			case "fat_Z_head": {
+				health -= 100;
+				objectives.local_score = ((int)(objectives.local_score + 100));
+				objectives.local_headshots = ((int)(objectives.local_headshots + 1));
+				Anim_Check();
+				break;
+			}
+		}
+	}
+
+	public virtual void Explossion_Grenade() {
+		// Negative health makes Anim_Check always take the death branch, whatever health was
+		// before.
+		health = -1;
+		objectives.local_score = ((int)(objectives.local_score + 10));
+		Anim_Check();
+		UnityEngine.Object.Instantiate(explossion, transform.position, UnityEngine.Quaternion.identity);
+		UnityEngine.GameObject instance = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(fire, pivot_.transform.position, UnityEngine.Quaternion.identity)));
+		instance.transform.parent = pivot_;
+		gameObject.tag = "Zombie_Killed";
+	}
+
+	public virtual void Explossion_Rpg() {
+		health = -1;
+		objectives.local_score = ((int)(objectives.local_score + 100));
+		Anim_Check();
+		UnityEngine.GameObject instance = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(fire, pivot_.transform.position, UnityEngine.Quaternion.identity)));
+		instance.transform.parent = pivot_;
+		gameObject.tag = "Zombie_Killed";
+	}
+
+	public virtual void Anim_Check() {
+		// Any positive health leaves the zombie in a hit reaction (state 3). Zero or less kills
+		// it.
+		if ((health > 0)) {
+			animator_.SetBool("Single_Hit", true);
+			object_state = 3;
+			shoot_count = 0;
+		}
+		else {
+			animator_.SetBool("Death", true);
+			object_state = 2;
+			count = UnityEngine.Time.time;
+			audio.clip = ((UnityEngine.AudioClip)(UnityEngine.Resources.Load("sfx/death")));
+			audio.Play();
+			// Weapon indexes 3, 4 and any other unlisted value add to no kill counter.
+			if ((AmmoDisplay.current_weapon == 0)) {
+				UnityEngine.PlayerPrefs.SetInt("killedbyDeagle", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyDeagle", 0) + 1)));
+			}
+			else {
+				if ((AmmoDisplay.current_weapon == 1)) {
+					UnityEngine.PlayerPrefs.SetInt("killedbySMG", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySMG", 0) + 1)));
+				}
+				else if ((AmmoDisplay.current_weapon == 2)) {
+					UnityEngine.PlayerPrefs.SetInt("killedbyKnife", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyKnife", 0) + 1)));
+				}
+				else if ((AmmoDisplay.current_weapon == 5)) {
+					UnityEngine.PlayerPrefs.SetInt("killedbySGUN", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySGUN", 0) + 1)));
+				}
+				else if ((AmmoDisplay.current_weapon == 7)) {
+					UnityEngine.PlayerPrefs.SetInt("killedbySniper", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySniper", 0) + 1)));
+				}
+				else if ((AmmoDisplay.current_weapon == 6)) {
+					UnityEngine.PlayerPrefs.SetInt("killedbyRPG", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyRPG", 0) + 1)));
+				}
+			}
+		}
+	}
+
+	public virtual void Anim_Var_Check() {
+		// Cleared once the hit animation is showing, so the reaction starts once per hit.
+		if (animator_.GetBool("Single_Hit")) {
+			if (animator_.GetCurrentAnimatorStateInfo(0).IsTag("shoot")) {
+				animator_.SetBool("Single_Hit", false);
+				shoot_count = 0;
+			}
+		}
+		if (animator_.GetCurrentAnimatorStateInfo(0).IsTag("walk")) {
+			// After more than half a second in a walk state, a living zombie walks again. Update
+			// keeps shoot_count counting up.
+			if (!(shoot_count <= 0.5f)) {
+				shoot_count = 0;
+				if (health > 0) {
+					object_state = 1;
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Each time the animator enters a "slap" or "idle" state, anim_attack flips between 1 and 2.
+	/// Every flip restarts a one-second timer and arms one player hit, so the hit lands one second
+	/// after the flip and only once per flip.
+	/// </summary>
+	public virtual void Attak_get() {
+		if (animator_.GetCurrentAnimatorStateInfo(0).IsTag("slap")) {
+			if ((anim_attack == 2)) {
+				anim_attack = 1;
+				audio.clip = ((UnityEngine.AudioClip)(UnityEngine.Resources.Load("sfx/attack")));
+				audio.Play();
+			}
+		}
+		if (animator_.GetCurrentAnimatorStateInfo(0).IsTag("idle")) {
+			if ((anim_attack == 1)) {
+				anim_attack = 2;
+				audio.clip = ((UnityEngine.AudioClip)(UnityEngine.Resources.Load("sfx/attack")));
+				audio.Play();
+			}
+		}
+		if ((last_anim_attack != anim_attack)) {
+			last_anim_attack = anim_attack;
+			player_get_attack = true;
+			attack_time = 0;
+		}
+		attack_time += UnityEngine.Time.deltaTime;
+		if (!(attack_time <= 1)) {
+			// Get_Hit runs once per armed attack. player_get_attack then stays false until the
+			// next flip.
+			if (player_get_attack) {
+				player_get_attack = false;
+				health = 5;
+				((Main_flow)(UnityEngine.GameObject.Find("Main_flow").GetComponent<Main_flow>())).Get_Hit();
+			}
+		}
+	}
+
+	public virtual void Main() {
+	}
+}
