@@ -90,10 +90,10 @@ public class Bullet : MonoBehaviour
                     Transform tr = null;
                     tr = hit.transform.parent;
                     Instantiate(blood_splater, hit.point, rot);
-                    // Climbs to the root, where zombie_ai must sit. The body-part tag tells it
+                    // Climbs to the root, where zombie_ai_l3 must sit. The body-part tag tells it
                     // where the zombie was struck.
                     for (; tr.transform.parent != null; tr = tr.transform.parent) ;
-                    ((zombie_ai)tr.transform.GetComponent(typeof(zombie_ai))).Hit_Bullet(hit.transform.tag);
+                    ((zombie_ai_l3)tr.transform.GetComponent(typeof(zombie_ai_l3))).Hit_Bullet(hit.transform.tag);
                 }
                 //destroy bullet and add an impact hole
                 if (impactHoles)

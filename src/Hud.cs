@@ -201,7 +201,7 @@ public class Hud : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every object tagged "zombie" must carry a zombie_ai component; without one, the cast result
+	/// Every object tagged "zombie" must carry a zombie_ai_l3 component; without one, the cast result
 	/// is null and the call throws.
 	/// </summary>
 	public virtual void  Cocktail_Explossion (){
@@ -211,7 +211,7 @@ public class Hud : MonoBehaviour {
 		
 		foreach (GameObject  item in items)
 		{
-			((zombie_ai)item.GetComponent(typeof(zombie_ai))).Explossion_Grenade();
+			((zombie_ai_l3)item.GetComponent(typeof(zombie_ai_l3))).Explossion_Grenade();
 			
 			
 		}

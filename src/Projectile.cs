@@ -50,9 +50,9 @@ public class Projectile: MonoBehaviour
 		GameObject[] zombuses = GameObject.FindGameObjectsWithTag("zombie");
 		foreach (GameObject zombus in zombuses)
 		{
-			// Every tagged zombie within 10 units is hit, and each needs a zombie_ai component.
+			// Every tagged zombie within 10 units is hit, and each needs a zombie_ai_l3 component.
 			if (Vector3.Distance(zombus.transform.position, transform.position) < 10)
-			{zombus.GetComponent<zombie_ai>().Explossion_Rpg();}
+			{zombus.GetComponent<zombie_ai_l3>().Explossion_Rpg();}
 		}
 	
 		// With a positive destroyDelay a hit only deals damage; the timer started in Start sets
@@ -77,7 +77,7 @@ public class Projectile: MonoBehaviour
 		foreach (GameObject zombus in zombuses)
 		{
 			if (Vector3.Distance(zombus.transform.position, transform.position) < 10)
-		{zombus.GetComponent<zombie_ai>().Explossion_Rpg();}
+		{zombus.GetComponent<zombie_ai_l3>().Explossion_Rpg();}
 		}
 		transform.collider.enabled = false;
 		
