@@ -108,7 +108,8 @@ medipack_used=PlayerPrefs.GetInt("MedipackUsed",0);
 else if(Level_name=="level_11")
 zombies_killed_by_gun=PlayerPrefs.GetInt("killedbySGUN",0);
 else if(Level_name=="level_12")
-zombies_killed_by_gun=PlayerPrefs.GetInt("killedbyKnife",0);
+{survival_time=5*60;
+zombies_killed_by_gun=PlayerPrefs.GetInt("killedbyKnife",0);}
 else if(Level_name=="level_13")
 {survival_time=7*60;
 medipack_used=PlayerPrefs.GetInt("MedipackUsed",0);}
@@ -731,9 +732,8 @@ Level_20_Missions();
        }
 
 
-     // This reads the stored counter under its exact key "GreneedUsed", so the key must match
-     // wherever it is written.
-     if(PlayerPrefs.GetInt("GreneedUsed",0)>=1) 
+     // This reads the cocktail bomb's use counter, "CocktailBombUsed", which the Hud writes.
+     if(PlayerPrefs.GetInt("CocktailBombUsed",0)>=1) 
      {
        
        main_flow_script.local_missions[46]=1;

@@ -170,23 +170,24 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 			audio.clip = ((UnityEngine.AudioClip)(UnityEngine.Resources.Load("sfx/death")));
 			audio.Play();
 			// Weapon indexes 3, 4 and any other unlisted value add to no kill counter.
-			if ((AmmoDisplay.current_weapon == 0)) {
+			int weapon_index = ((WeaponManager)(UnityEngine.GameObject.FindWithTag("WeaponManager").GetComponent<WeaponManager>())).index;
+			if ((weapon_index == 0)) {
 				UnityEngine.PlayerPrefs.SetInt("killedbyDeagle", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyDeagle", 0) + 1)));
 			}
 			else {
-				if ((AmmoDisplay.current_weapon == 1)) {
+				if ((weapon_index == 1)) {
 					UnityEngine.PlayerPrefs.SetInt("killedbySMG", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySMG", 0) + 1)));
 				}
-				else if ((AmmoDisplay.current_weapon == 2)) {
+				else if ((weapon_index == 2)) {
 					UnityEngine.PlayerPrefs.SetInt("killedbyKnife", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyKnife", 0) + 1)));
 				}
-				else if ((AmmoDisplay.current_weapon == 5)) {
+				else if ((weapon_index == 5)) {
 					UnityEngine.PlayerPrefs.SetInt("killedbySGUN", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySGUN", 0) + 1)));
 				}
-				else if ((AmmoDisplay.current_weapon == 7)) {
+				else if ((weapon_index == 7)) {
 					UnityEngine.PlayerPrefs.SetInt("killedbySniper", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySniper", 0) + 1)));
 				}
-				else if ((AmmoDisplay.current_weapon == 6)) {
+				else if ((weapon_index == 6)) {
 					UnityEngine.PlayerPrefs.SetInt("killedbyRPG", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyRPG", 0) + 1)));
 				}
 			}
