@@ -133,7 +133,8 @@ public static class Scenes
         rocket.AddComponent<Collider>().radius = 0.2f;
         Projectile projectile = rocket.AddComponent<Projectile>();
         projectile.explosion = Effect("explosion");
-        projectile.objectsToDestroy = new GameObject[0];
+        Child("smoke", rocket.transform, Vector3.zero).AddComponent<ParticleEmitter>().emit = true;
+        projectile.objectsToDestroy = new[] { Child("flame", rocket.transform, Vector3.zero) };
         Host.Prefab(rocket);
         manager.allWeapons = new List<WeaponScript>
         {

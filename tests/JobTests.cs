@@ -173,7 +173,7 @@ public class JobTests
         Assert.Equal(100 * dead, Play.Objectives.local_score);
         Assert.Equal(dead, Play.Pref("killedbyRPG"));
         Assert.NotNull(GameObject.Find("explosion"));
-        Assert.Null(GameObject.Find("rocket"));
+        Assert.Null(GameObject.Find("rocket") ?? GameObject.Find("smoke") ?? GameObject.Find("flame"));
     }
 
     [Fact]

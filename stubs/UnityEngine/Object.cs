@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -39,11 +40,32 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
-            GameObject copy = source.Clone(null);
+            var map = new Dictionary<Object, Object>();
+            GameObject copy = source.Clone(null, map);
+            // A script's references into the copied hierarchy point at the copies, as in Unity.
+            foreach (MonoBehaviour m in map.Values.OfType<MonoBehaviour>())
+                foreach (FieldInfo f in m.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    object value = f.GetValue(m);
+                    Object[] items = value as Object[];
+                    if (items != null)
+                    {
+                        Array copies = (Array)items.Clone();
+                        for (var i = 0; i < items.Length; ++i) copies.SetValue(Copied(map, items[i]), i);
+                        f.SetValue(m, copies);
+                    }
+                    else if (value is Object) f.SetValue(m, Copied(map, (Object)value));
+                }
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.SetActive(true);
             return original is GameObject ? copy : copy.GetComponent(original.GetType());
+        }
+
+        static Object Copied(Dictionary<Object, Object> map, Object o)
+        {
+            Object copy;
+            return !ReferenceEquals(o, null) && map.TryGetValue(o, out copy) ? copy : o;
         }
     }
 
@@ -83,9 +105,11 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag) { return Host.Active().FirstOrDefault(g => g.tag == tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.Active().Where(g => g.tag == tag).ToArray(); }
 
-        internal GameObject Clone(Transform parent)
+        internal GameObject Clone(Transform parent, Dictionary<Object, Object> map)
         {
             GameObject copy = new GameObject(name);
+            map[this] = copy;
+            map[transform] = copy.transform;
             copy.tag = tag;
             copy.activeSelf = activeSelf;
             copy.transform.parent = parent;
@@ -99,8 +123,9 @@ namespace UnityEngine
                 MonoBehaviour m = k as MonoBehaviour;
                 if (m != null) m.awoken = m.started = false;
                 copy.components.Add(k);
+                map[c] = k;
             }
-            foreach (Transform child in transform.children) child.gameObject.Clone(copy.transform);
+            foreach (Transform child in transform.children) child.gameObject.Clone(copy.transform, map);
             return copy;
         }
     }
