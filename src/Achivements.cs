@@ -805,7 +805,7 @@ Level_20_Missions();
        }
 
 
-     if(local_zombies_killed>=100) 
+     if(local_zombies_killed>=250) 
      {
        
        main_flow_script.local_missions[40]=1;

@@ -53,6 +53,18 @@ public class RuleTests
         Assert.Equal(1, Missions()[14]);
     }
 
+    [Theory]
+    [InlineData(249, 0)]
+    [InlineData(250, 1)]
+    public void Level14NeedsTheTwoHundredFiftyKillsItShows(int kills, int cleared)
+    {
+        Play.Start(15);
+        Play.Objectives.local_zombies_killed = kills;
+        Play.Frames(1);
+        Assert.Equal("KILL 250 ZOMBIES", Play.Get<Main_flow>("Main_flow").Missions_Discription(40));
+        Assert.Equal(cleared, Missions()[40]);
+    }
+
     [Fact]
     public void OnlyAShotOfTheMp5ClearsUseMp5()
     {
