@@ -130,6 +130,7 @@ public class JobTests
         Play.Start(2);
         zombie_ai_l3 zombie = Play.Shoot("fat_Z_head");
         Assert.Equal(1, Play.Objectives.local_headshots);
+        Assert.True(Play.Shows("HEAD\nSHOT"));
         Assert.True(zombie.health <= 0);
         Assert.NotNull(GameObject.Find("blood_splater"));
         Play.Get<Transform>("Character").LookAt(GameObject.Find("bottle").transform.position);

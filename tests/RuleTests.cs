@@ -18,9 +18,14 @@ public class RuleTests
     {
         Play.Start(2);
         zombie_ai_l3 zombie = Play.Shoot(part);
+        float z = zombie.pivot_.position.z;
+        Play.Frames(3);
+        Assert.Equal(z, zombie.pivot_.position.z);
         Assert.Equal(100 - damage, zombie.health);
         Assert.Equal(damage, Play.Objectives.local_score);
         Assert.Equal(damage == 100 ? 1 : 0, Play.Objectives.local_headshots);
+        Play.Frames(60);
+        Assert.Equal(damage < 100, zombie.pivot_.position.z < z);
     }
 
     [Theory]

@@ -85,8 +85,8 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Input.down = key;
             key = null;
-            foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken)) { b.awoken = true; Send(b, "Awake"); }
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.awoken && b.enabled && !b.started)) { b.started = true; Send(b, "Start"); }
+            foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken && b.gameObject.activeInHierarchy)) { b.awoken = true; Send(b, "Awake"); }
+            foreach (MonoBehaviour b in Behaviours().Where(b => b.awoken && b.enabled && !b.started && b.gameObject.activeInHierarchy)) { b.started = true; Send(b, "Start"); }
             if (Time.timeScale > 0)
             {
                 Each("FixedUpdate");
