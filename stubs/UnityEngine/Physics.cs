@@ -25,9 +25,9 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1;
 
-        public void AddForce(Vector3 force, ForceMode mode) { velocity += force / mass; }
+        // An impulse on a body of unit mass.
+        public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
     }
 
     public struct RaycastHit
