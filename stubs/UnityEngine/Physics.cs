@@ -77,12 +77,13 @@ namespace UnityEngine
         {
             foreach (Rigidbody body in Host.Active().SelectMany(g => g.components.OfType<Rigidbody>()).ToList()) body.transform.position += body.velocity * dt;
             List<Collider> all = Colliders();
+            List<Rigidbody> bodies = all.Select(c => c.attachedRigidbody).ToList();
             var now = new HashSet<KeyValuePair<Collider, Collider>>();
-            foreach (Collider a in all)
-                foreach (Collider b in all)
+            for (var i = 0; i < all.Count; ++i)
+                for (var j = 0; bodies[i] && j < all.Count; ++j)
                 {
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if (!ra || ra == rb || (rb && a.id > b.id)) continue;
+                    Collider a = all[i], b = all[j];
+                    if (bodies[i] == bodies[j] || (bodies[j] && a.id > b.id)) continue;
                     if (Vector3.Distance(a.transform.position, b.transform.position) >= a.radius + b.radius) continue;
                     var pair = new KeyValuePair<Collider, Collider>(a, b);
                     now.Add(pair);
