@@ -113,8 +113,9 @@ public class Main_flow : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Escape)) game_pause = true;
         if (game_pause) {
             game_pause = false;
-            // Remembered so the resume button can return to the state from before the pause.
-            old_game_state = game_state;
+            // Remembered so the resume button can return to the state from before the pause; a
+            // second pause keeps it.
+            if (game_state != 11) old_game_state = game_state;
             game_state = 11;
             Time.timeScale = 0;
         }

@@ -100,6 +100,7 @@ public class JobTests
         Assert.Equal(11, Main_flow.game_state);
         Assert.True(Play.Shows("game_pause_tx"));
         Assert.Equal(z, zombie.position.z);
+        Play.Escape();
         Play.Tap("resume");
         Play.Frames(10);
         Assert.Equal(1, Main_flow.game_state);
