@@ -104,6 +104,10 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 	}
 
 	public virtual void Hit_Bullet(string hit) {
+		// A dead zombie (state 2) takes no more hits, score or kills.
+		if ((object_state == 2)) {
+			return;
+		}
 		// Names other than these four body parts change neither health nor score.
 		switch (hit) {
 			case "fat_Z_leg": {
@@ -135,6 +139,9 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 	}
 
 	public virtual void Explossion_Grenade() {
+		if ((object_state == 2)) {
+			return;
+		}
 		// Negative health makes Anim_Check always take the death branch, whatever health was
 		// before.
 		health = -1;
@@ -147,6 +154,9 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 	}
 
 	public virtual void Explossion_Rpg() {
+		if ((object_state == 2)) {
+			return;
+		}
 		health = -1;
 		objectives.local_score = ((int)(objectives.local_score + 100));
 		Anim_Check();

@@ -182,9 +182,12 @@ public class JobTests
     public void CocktailBombKillsEveryZombie()
     {
         Play.Start(2);
+        GameObject shot = Play.Shoot("fat_Z_head").gameObject;
         Play.Tap("cocktail_bomb");
-        Assert.Empty(GameObject.FindGameObjectsWithTag("zombie"));
-        Assert.Equal(120, Play.Objectives.local_score);
+        Assert.Equal(new[] { shot }, GameObject.FindGameObjectsWithTag("zombie"));
+        // The zombie shot dead before the bomb is not killed and counted again.
+        Assert.Equal(100 + 110, Play.Objectives.local_score);
+        Assert.Equal(12, Play.Pref("killedbyDeagle"));
         Assert.Equal(0, Play.Pref("CocktailBomb"));
         Assert.Equal(1, Play.Pref("CocktailBombUsed"));
         Play.Frames(1);
