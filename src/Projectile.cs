@@ -42,6 +42,9 @@ public class Projectile: MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
+		// As with a trigger, only the first collision deals damage or sets off the explosion.
+		if( collision_detect == true ) { return; }
+		collision_detect = true;
 		contact = collision.contacts[0];
 		// generate rotation
 		rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);

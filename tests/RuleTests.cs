@@ -226,6 +226,8 @@ public class RuleTests
         Assert.Equal(explodesOnHit, GameObject.Find("explosion") != null);
         Play.Frames(100);
         Assert.NotNull(GameObject.Find("explosion"));
+        // Only the first hit deals damage, however many colliders the rocket touches after it.
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("Zombie_Killed").Length);
     }
 
     [Fact]
