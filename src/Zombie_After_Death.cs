@@ -2,15 +2,14 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// zombie_ai_l3 enables this three seconds after death and counts a kill on each physics step
-/// that it still runs, so it is switched off here at once and the body removed.
+/// zombie_ai_l3 enables this three seconds after death, counts the kill and stops; the body is
+/// removed here.
 /// </summary>
 [Serializable]
 public class Zombie_After_Death : MonoBehaviour
 {
     public void Start()
     {
-        GetComponent<zombie_ai_l3>().enabled = false;
         Destroy(gameObject);
     }
 }

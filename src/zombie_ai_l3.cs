@@ -95,11 +95,12 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 		if(!(pivot_.transform.position.z >= slap_position)) {
 			animator_.SetBool("Slapp", true);
 		}
-		// count holds the death time, so the after-death component is enabled from three seconds
-		// after death onward.
+		// count holds the death time, so three seconds after death the after-death component is
+		// enabled and the kill counted, once: this script then stops.
 		if ((object_state == 2) && (UnityEngine.Time.time > (count + 3))) {
 			((Zombie_After_Death)((UnityEngine.Component)this.transform).gameObject.GetComponent<Zombie_After_Death>()).enabled = true;
 			objectives.local_zombies_killed = ((int)(objectives.local_zombies_killed + 1));
+			enabled = false;
 		}
 	}
 
