@@ -44,9 +44,9 @@ public class MainMenu : MonoBehaviour {
 	}
 	
 	void  LateUpdate (){
-		// Escape quits from any menu screen. The About screen's own Escape check in OnGUI may
-		// never get to run before the app quits.
-		if (Input.GetKeyDown(KeyCode.Escape)) Application.Quit();
+		// Escape quits from the main menu; on the About screen its own Escape check in OnGUI goes
+		// back.
+		if (Input.GetKeyDown(KeyCode.Escape) && screen_gui==1) Application.Quit();
 	}
 	
 	public virtual void  Start_bubble (){

@@ -30,6 +30,9 @@ public class JobTests
         Assert.NotNull(GameObject.Find("leaderboard"));
         Play.Tap("about");
         Assert.True(Play.Shows("bg_aboutus"));
+        Play.Escape();
+        Assert.False(Host.quit);
+        Play.Tap("about");
         Play.Tap("back");
         Play.Tap("play");
         Assert.Equal(1, Application.loadedLevel);
