@@ -122,7 +122,7 @@ public class Hud : MonoBehaviour {
 
 		//////////////////////////////// PLAYER BULLETS///////////////
 		
-		for (i=0;i<bullets_left-1;i++)
+		for (i=0;i<bullets_left;i++)
 			GUI.DrawTexture(new Rect(1247.6f-(bullets.width/1.5f*i),772.3f, bullets.width, bullets.height), bullets);	
 		//////////////////////PLAYER HEALTH///////////
 		int counter= (-DamageTaken+PlayerPrefs.GetInt("health_player",100) ) / 20;

@@ -117,13 +117,13 @@ public class JobTests
     public void FiringSpendsAmmoFlashesAndHitsTheZombie()
     {
         Play.Start(2);
-        Assert.Equal(99, BulletsInRow());
+        Assert.Equal(100, BulletsInRow());
         Play.Get<Transform>("Character").LookAt(GameObject.Find("zombie_0").transform.position);
         Play.Tap("fire");
         Play.Frames(1);
         Assert.NotNull(GameObject.Find("muzzle_flash"));
         Play.Frames(20);
-        Assert.Equal(98, BulletsInRow());
+        Assert.Equal(99, BulletsInRow());
         Assert.Null(GameObject.Find("muzzle_flash"));
         Assert.Equal(20, Play.Objectives.local_score);
     }
