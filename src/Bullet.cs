@@ -115,7 +115,7 @@ public class Bullet : MonoBehaviour
             }
         }
         //update previous position
-        oldPos = transform.position;
+        oldPos = newPos;
         //accually move bullet
         transform.position = newPos;
     }
