@@ -256,7 +256,6 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 			// next flip.
 			if (player_get_attack) {
 				player_get_attack = false;
-				health = 5;
 				((Main_flow)(UnityEngine.GameObject.Find("Main_flow").GetComponent<Main_flow>())).Get_Hit();
 			}
 		}
