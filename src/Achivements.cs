@@ -461,7 +461,8 @@ public void  Mission_slide ()
 
           GUI.Label(new Rect(pos_x+mission_popup[i].x,pos_y+mission_popup[i].y+300,200,500),message_queue[i],gui_skin.customStyles[30]);
      // The lifetime is counted down here, during drawing, so it only runs down while game_state is
-     // 1.
+     // 1; once a frame, on the repaint event.
+     if(Event.current.type==EventType.Repaint)
      message_time[i]-=Time.deltaTime;
 
             }

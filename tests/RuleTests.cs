@@ -176,12 +176,14 @@ public class RuleTests
     public void NoticesStackInSlotsAndAreRemovedAfterTheirTime()
     {
         Play.Start(2, "Medipack", "0");
+        // The bomb kills the zombies, so the player lives through the notices' ten seconds.
+        Play.Tap("cocktail_bomb");
         Play.Tap("medipack");
         Play.Frames(30);
         Play.Tap("medipack");
         Play.Frames(30);
         Assert.Equal(2, Host.draws.Count(d => d.text == "No Medipack"));
-        Play.Frames(400);
+        Play.Frames(540);
         Assert.False(Play.Shows("No Medipack"));
     }
 

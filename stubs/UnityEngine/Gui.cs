@@ -76,6 +76,16 @@ namespace UnityEngine
         }
     }
 
+    public enum EventType { Layout, Repaint }
+
+    public class Event
+    {
+        public EventType type;
+
+        // The event that OnGUI is handling: each frame a layout, then a repaint.
+        public static Event current { get { return new Event { type = GUI.repaint ? EventType.Repaint : EventType.Layout }; } }
+    }
+
     public static class GUILayout
     {
         public static void BeginArea(Rect screenRect) { GUI.BeginGroup(screenRect); }
