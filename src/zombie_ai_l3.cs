@@ -49,7 +49,7 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 		object_state = 1;
 		transform_ = transform;
 		UnityEngine.GameObject player;
-		pivot_.transform.rotation = ((UnityEngine.Quaternion)(new UnityEngine.Quaternion(((float)pivot_.transform.rotation.x), ((float)(180)), ((float)pivot_.transform.rotation.z), ((float)pivot_.transform.rotation.w))));
+		pivot_.transform.eulerAngles = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)pivot_.transform.eulerAngles.x), ((float)(180)), ((float)pivot_.transform.eulerAngles.z))));
 		player = UnityEngine.GameObject.Find("Character");
 		target = ((UnityEngine.Transform)(player.transform));
 		anim_attack = 0;
