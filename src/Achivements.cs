@@ -217,12 +217,12 @@ if(mission_clear==2)
 
      if(mission_cleared[0]&&!message_popup [0])
      {
-     for(int i=0;i<message_queue.Length;i++)
+     for(int i=0;i<message_queue.Length-1;i++)
 
         {
 
         // A notice takes the first free slot. Slots are filled front to back, so the queue stays
-        // contiguous.
+        // contiguous; the last one stays empty, as in Message_Queue, to end Mission_Remove's shift.
         if(message_queue[i]==null)
           { 
           message_queue[i]=main_flow_script.Missions_Discription(x-2);
@@ -251,7 +251,7 @@ if(mission_clear==2)
      
      if(mission_cleared[1]&&!message_popup [1])
      {
-     for(int i=0;i<message_queue.Length;i++)
+     for(int i=0;i<message_queue.Length-1;i++)
 
         {
 
@@ -277,7 +277,7 @@ if(mission_clear==2)
      }
        if(mission_cleared[2]&&!message_popup [2])
      {
-     for(int i=0;i<message_queue.Length;i++)
+     for(int i=0;i<message_queue.Length-1;i++)
 
         {
 
@@ -306,7 +306,7 @@ if(mission_clear==2)
        // warning appears once, the first time health is 40 or lower.
        if(PlayerPrefs.GetInt("health_player",100)<=40&&!message_popup [3])
         {
-            for(int i=0;i<message_queue.Length;i++)
+            for(int i=0;i<message_queue.Length-1;i++)
 
         {
 

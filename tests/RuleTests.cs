@@ -180,11 +180,12 @@ public class RuleTests
         Play.Tap("cocktail_bomb");
         Play.Tap("medipack");
         Play.Frames(30);
-        Play.Tap("medipack");
+        for (var i = 0; i < 8; ++i) Play.Tap("medipack");
         Play.Frames(30);
-        Assert.Equal(2, Host.draws.Count(d => d.text == "No Medipack"));
+        Assert.Equal(9, Host.draws.Count(d => d.text == "No Medipack"));
+        // The kill objective's notice finds the queue full and is dropped; then every notice goes.
         Play.Frames(540);
-        Assert.False(Play.Shows("No Medipack"));
+        Assert.DoesNotContain(Host.draws, d => d.style == "message");
     }
 
     [Fact]
