@@ -1,30 +1,31 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
-	public UnityEngine.Transform target;
+public class zombie_ai_l3 : MonoBehaviour {
+	public Transform target;
 
 	public float moveSpeed = 5.0f;
 
-	public UnityEngine.GameObject explossion;
+	public GameObject explossion;
 
-	public UnityEngine.GameObject fire;
+	public GameObject fire;
 
-	public UnityEngine.Transform pivot_;
+	public Transform pivot_;
 
 	private float initial_pivot;
 
 	public int health = 0;
 
-	private UnityEngine.Animator animator_ = ((UnityEngine.Animator)(null));
+	private Animator animator_;
 
 	private int object_state = 0;
 
 	private float slap_position = 9.910715f;
 
-	private UnityEngine.Transform transform_ = ((UnityEngine.Transform)(null));
+	private Transform transform_;
 
-	private float count = 0.0f;
+	private float death_time = 0.0f;
 
 	private float shoot_count = 0.0f;
 
@@ -44,14 +45,12 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public virtual void Start() {
 		initial_pivot = pivot_.transform.position.y;
-		objectives = ((Achivements)(UnityEngine.GameObject.Find("Objectives").GetComponent<Achivements>()));
-		animator_ = ((UnityEngine.Animator)(pivot_.GetComponent<UnityEngine.Animator>()));
+		objectives = GameObject.Find("Objectives").GetComponent<Achivements>();
+		animator_ = pivot_.GetComponent<Animator>();
 		object_state = 1;
 		transform_ = transform;
-		UnityEngine.GameObject player;
-		pivot_.transform.eulerAngles = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)pivot_.transform.eulerAngles.x), ((float)(180)), ((float)pivot_.transform.eulerAngles.z))));
-		player = UnityEngine.GameObject.Find("Character");
-		target = ((UnityEngine.Transform)(player.transform));
+		pivot_.transform.eulerAngles = new Vector3(pivot_.transform.eulerAngles.x, 180, pivot_.transform.eulerAngles.z);
+		target = GameObject.Find("Character").transform;
 		anim_attack = 0;
 	}
 
@@ -60,8 +59,8 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 		// State 1 walks, 3 is a hit reaction, 4 attacks and 2 is dead. In state 1 the root moves
 		// along +z at moveSpeed per second until the pivot reaches slap_position.
 		if (object_state == 1) {
-			if (!(pivot_.transform.position.z <= slap_position)) {
-				transform_.position = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)transform_.position.x), ((float)transform_.position.y), ((float)(((float)transform_.position.z) + (UnityEngine.Time.deltaTime * moveSpeed))))));
+			if (pivot_.transform.position.z > slap_position) {
+				transform_.position = new Vector3(transform_.position.x, transform_.position.y, transform_.position.z + Time.deltaTime * moveSpeed);
 				shouldMove = true;
 			}
 		}
@@ -70,9 +69,9 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 		// it to 2.
 		if (!shouldMove && (object_state == 1)) {
 			pivot_.transform.LookAt(target);
-			if ((UnityEngine.Vector3.Distance(pivot_.transform.position, target.transform.position) >= 2)) {
-				UnityEngine.Vector3 dir = pivot_.transform.forward;
-				pivot_.transform.position = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)(pivot_.transform.position.x - (dir.x * UnityEngine.Time.deltaTime * moveSpeed))), ((float)pivot_.transform.position.y), ((float)(pivot_.transform.position.z - (dir.z * UnityEngine.Time.deltaTime * moveSpeed))))));
+			if (Vector3.Distance(pivot_.transform.position, target.transform.position) >= 2) {
+				Vector3 dir = pivot_.transform.forward;
+				pivot_.transform.position = new Vector3(pivot_.transform.position.x - dir.x * Time.deltaTime * moveSpeed, pivot_.transform.position.y, pivot_.transform.position.z - dir.z * Time.deltaTime * moveSpeed);
 			}
 			else {
 				object_state = 4;
@@ -80,59 +79,59 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 			}
 		}
 		else {
-			if ((object_state == 4)) {
+			if (object_state == 4) {
 				Attak_get();
 			}
 		}
 
-		shoot_count += UnityEngine.Time.deltaTime;
+		shoot_count += Time.deltaTime;
 	}
 
 	public virtual void FixedUpdate() {
 		// Holds the pivot at the height it had in Start, whatever else moved it.
-		pivot_.transform.position = ((UnityEngine.Vector3)(new UnityEngine.Vector3(((float)pivot_.transform.position.x), ((float)initial_pivot), ((float)pivot_.transform.position.z))));
+		pivot_.transform.position = new Vector3(pivot_.transform.position.x, initial_pivot, pivot_.transform.position.z);
 		Anim_Var_Check();
-		if(!(pivot_.transform.position.z >= slap_position)) {
+		if(pivot_.transform.position.z < slap_position) {
 			animator_.SetBool("Slapp", true);
 		}
-		// count holds the death time, so three seconds after death the after-death component is
-		// enabled and the kill counted, once: this script then stops.
-		if ((object_state == 2) && (UnityEngine.Time.time > (count + 3))) {
-			((Zombie_After_Death)((UnityEngine.Component)this.transform).gameObject.GetComponent<Zombie_After_Death>()).enabled = true;
-			objectives.local_zombies_killed = ((int)(objectives.local_zombies_killed + 1));
+		// Three seconds after death the after-death component is enabled and the kill counted, once:
+		// this script then stops.
+		if (object_state == 2 && Time.time > death_time + 3) {
+			GetComponent<Zombie_After_Death>().enabled = true;
+			objectives.local_zombies_killed += 1;
 			enabled = false;
 		}
 	}
 
 	public virtual void Hit_Bullet(string hit) {
 		// A dead zombie (state 2) takes no more hits, score or kills.
-		if ((object_state == 2)) {
+		if (object_state == 2) {
 			return;
 		}
 		// Names other than these four body parts change neither health nor score.
 		switch (hit) {
 			case "fat_Z_leg": {
 				health -= 10;
-				objectives.local_score = ((int)(objectives.local_score + 10));
+				objectives.local_score += 10;
 				Anim_Check();
 				break;
 			}
 			case "fat_Z_arm": {
 				health -= 10;
-				objectives.local_score = ((int)(objectives.local_score + 10));
+				objectives.local_score += 10;
 				Anim_Check();
 				break;
 			}
 			case "fat_Z_body": {
 				health -= 20;
-				objectives.local_score = ((int)(objectives.local_score + 20));
+				objectives.local_score += 20;
 				Anim_Check();
 				break;
 			}
 			case "fat_Z_head": {
 				health -= 100;
-				objectives.local_score = ((int)(objectives.local_score + 100));
-				objectives.local_headshots = ((int)(objectives.local_headshots + 1));
+				objectives.local_score += 100;
+				objectives.local_headshots += 1;
 				Anim_Check();
 				break;
 			}
@@ -140,28 +139,28 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 	}
 
 	public virtual void Explossion_Grenade() {
-		if ((object_state == 2)) {
+		if (object_state == 2) {
 			return;
 		}
 		// Negative health makes Anim_Check always take the death branch, whatever health was
 		// before.
 		health = -1;
-		objectives.local_score = ((int)(objectives.local_score + 10));
+		objectives.local_score += 10;
 		Anim_Check();
-		UnityEngine.Object.Instantiate(explossion, transform.position, UnityEngine.Quaternion.identity);
-		UnityEngine.GameObject instance = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(fire, pivot_.transform.position, UnityEngine.Quaternion.identity)));
+		Instantiate(explossion, transform.position, Quaternion.identity);
+		GameObject instance = (GameObject)Instantiate(fire, pivot_.transform.position, Quaternion.identity);
 		instance.transform.parent = pivot_;
 		gameObject.tag = "Zombie_Killed";
 	}
 
 	public virtual void Explossion_Rpg() {
-		if ((object_state == 2)) {
+		if (object_state == 2) {
 			return;
 		}
 		health = -1;
-		objectives.local_score = ((int)(objectives.local_score + 100));
+		objectives.local_score += 100;
 		Anim_Check();
-		UnityEngine.GameObject instance = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(fire, pivot_.transform.position, UnityEngine.Quaternion.identity)));
+		GameObject instance = (GameObject)Instantiate(fire, pivot_.transform.position, Quaternion.identity);
 		instance.transform.parent = pivot_;
 		gameObject.tag = "Zombie_Killed";
 	}
@@ -169,7 +168,7 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 	public virtual void Anim_Check() {
 		// Any positive health leaves the zombie in a hit reaction (state 3). Zero or less kills
 		// it.
-		if ((health > 0)) {
+		if (health > 0) {
 			animator_.SetBool("Single_Hit", true);
 			object_state = 3;
 			shoot_count = 0;
@@ -177,29 +176,29 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 		else {
 			animator_.SetBool("Death", true);
 			object_state = 2;
-			count = UnityEngine.Time.time;
-			audio.clip = ((UnityEngine.AudioClip)(UnityEngine.Resources.Load("sfx/death")));
+			death_time = Time.time;
+			audio.clip = (AudioClip)Resources.Load("sfx/death");
 			audio.Play();
 			// Weapon indexes 3, 4 and any other unlisted value add to no kill counter.
-			int weapon_index = ((WeaponManager)(UnityEngine.GameObject.FindWithTag("WeaponManager").GetComponent<WeaponManager>())).index;
-			if ((weapon_index == 0)) {
-				UnityEngine.PlayerPrefs.SetInt("killedbyDeagle", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyDeagle", 0) + 1)));
+			int weapon_index = GameObject.FindWithTag("WeaponManager").GetComponent<WeaponManager>().index;
+			if (weapon_index == 0) {
+				PlayerPrefs.SetInt("killedbyDeagle", PlayerPrefs.GetInt("killedbyDeagle", 0) + 1);
 			}
 			else {
-				if ((weapon_index == 1)) {
-					UnityEngine.PlayerPrefs.SetInt("killedbySMG", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySMG", 0) + 1)));
+				if (weapon_index == 1) {
+					PlayerPrefs.SetInt("killedbySMG", PlayerPrefs.GetInt("killedbySMG", 0) + 1);
 				}
-				else if ((weapon_index == 2)) {
-					UnityEngine.PlayerPrefs.SetInt("killedbyKnife", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyKnife", 0) + 1)));
+				else if (weapon_index == 2) {
+					PlayerPrefs.SetInt("killedbyKnife", PlayerPrefs.GetInt("killedbyKnife", 0) + 1);
 				}
-				else if ((weapon_index == 5)) {
-					UnityEngine.PlayerPrefs.SetInt("killedbySGUN", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySGUN", 0) + 1)));
+				else if (weapon_index == 5) {
+					PlayerPrefs.SetInt("killedbySGUN", PlayerPrefs.GetInt("killedbySGUN", 0) + 1);
 				}
-				else if ((weapon_index == 7)) {
-					UnityEngine.PlayerPrefs.SetInt("killedbySniper", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbySniper", 0) + 1)));
+				else if (weapon_index == 7) {
+					PlayerPrefs.SetInt("killedbySniper", PlayerPrefs.GetInt("killedbySniper", 0) + 1);
 				}
-				else if ((weapon_index == 6)) {
-					UnityEngine.PlayerPrefs.SetInt("killedbyRPG", ((int)(UnityEngine.PlayerPrefs.GetInt("killedbyRPG", 0) + 1)));
+				else if (weapon_index == 6) {
+					PlayerPrefs.SetInt("killedbyRPG", PlayerPrefs.GetInt("killedbyRPG", 0) + 1);
 				}
 			}
 		}
@@ -216,7 +215,7 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 		if (animator_.GetCurrentAnimatorStateInfo(0).IsTag("walk")) {
 			// After more than half a second in a walk state, a living zombie walks again. Update
 			// keeps shoot_count counting up.
-			if (!(shoot_count <= 0.5f)) {
+			if (shoot_count > 0.5f) {
 				shoot_count = 0;
 				if (health > 0) {
 					object_state = 1;
@@ -232,31 +231,31 @@ public class zombie_ai_l3 : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public virtual void Attak_get() {
 		if (animator_.GetCurrentAnimatorStateInfo(0).IsTag("slap")) {
-			if ((anim_attack == 2)) {
+			if (anim_attack == 2) {
 				anim_attack = 1;
-				audio.clip = ((UnityEngine.AudioClip)(UnityEngine.Resources.Load("sfx/attack")));
+				audio.clip = (AudioClip)Resources.Load("sfx/attack");
 				audio.Play();
 			}
 		}
 		if (animator_.GetCurrentAnimatorStateInfo(0).IsTag("idle")) {
-			if ((anim_attack == 1)) {
+			if (anim_attack == 1) {
 				anim_attack = 2;
-				audio.clip = ((UnityEngine.AudioClip)(UnityEngine.Resources.Load("sfx/attack")));
+				audio.clip = (AudioClip)Resources.Load("sfx/attack");
 				audio.Play();
 			}
 		}
-		if ((last_anim_attack != anim_attack)) {
+		if (last_anim_attack != anim_attack) {
 			last_anim_attack = anim_attack;
 			player_get_attack = true;
 			attack_time = 0;
 		}
-		attack_time += UnityEngine.Time.deltaTime;
-		if (!(attack_time <= 1)) {
+		attack_time += Time.deltaTime;
+		if (attack_time > 1) {
 			// Get_Hit runs once per armed attack. player_get_attack then stays false until the
 			// next flip.
 			if (player_get_attack) {
 				player_get_attack = false;
-				((Main_flow)(UnityEngine.GameObject.Find("Main_flow").GetComponent<Main_flow>())).Get_Hit();
+				GameObject.Find("Main_flow").GetComponent<Main_flow>().Get_Hit();
 			}
 		}
 	}
