@@ -153,7 +153,6 @@ local_score=0;
 
 public void Update()
 {
-bool flag=true;
 int game_state = Main_flow.game_state;
    
   // mission_comp is a one-shot request to end the level. It is reset here and game_state is set to
@@ -172,7 +171,7 @@ int game_state = Main_flow.game_state;
 // Zombies_Left itself moves mission_clear to 2 once no object tagged zombie remains.
 if(mission_clear==1)
   {
-   if (Zombies_Left()==flag) {
+   if (Zombies_Left()) {
 
    }
    
@@ -346,9 +345,8 @@ if(mission_clear==2)
 
            if(message_queue[i]==null)
           { 
-              // string.Copy stores an independent copy of the caller's string in the queue.
-              message_queue[i]=string.Copy(message);
-            subject_queue[i]=string.Copy(subject);
+              message_queue[i]=message;
+            subject_queue[i]=subject;
 
             message_time[i]=10;
              
@@ -1367,24 +1365,17 @@ public void OnGUI()
     /// </summary>
     public bool  Zombies_Left()
              {
-            int flag;
             if(GameObject.FindWithTag("zombie")==null) 
             {  
                    mission_clear=2;
                    count_time=0;
 
-                    flag=1;
+                    return true;
             }
 
           
             else
-             flag=0;
-
-
-            if(flag==0)
-                return false;
-            else
-                return true;
+             return false;
 
              }
     public void LateUpdate () {

@@ -17,7 +17,7 @@ public class AmmoDisplay : MonoBehaviour
     private WeaponManager weaponManager;
     public Transform weapons_;
     private WeaponScript currentWeapon;
-    private float color;
+    private float highlight_alpha;
     Vector2 fire_button, swap_btn;
     private Rect rect_reload, rect_swap, rect_fire, rect_bullets, rect_healthpack;
     private GameObject hud;
@@ -76,8 +76,8 @@ public class AmmoDisplay : MonoBehaviour
         {
             // The highlight fades toward 0.3 first. currentWeapon only catches up once alpha drops
             // below 0.32.
-            color = Mathf.Lerp(color, 0.3f, Time.deltaTime * 20);
-            if (color < 0.32f) currentWeapon = weaponManager.SelectedWeapon;
+            highlight_alpha = Mathf.Lerp(highlight_alpha, 0.3f, Time.deltaTime * 20);
+            if (highlight_alpha < 0.32f) currentWeapon = weaponManager.SelectedWeapon;
         }
         // Slot 2 always reports zero bullets to the Hud.
         if (current_weapon != 2) ((Hud)hud.GetComponent(typeof(Hud))).bullets_left = bulletsLeft;
@@ -90,12 +90,11 @@ public class AmmoDisplay : MonoBehaviour
         if (Main_flow.game_state != 1) return;
         if (!display) return;
         GUI.skin = guiStyle;
-        int current_index;
+        int next_slot;
 
         {
-            float alpha_bt = 0.9f;
             Color prev_col = GUI.color;
-            prev_col.a = alpha_bt;
+            prev_col.a = 0.9f;
             GUI.color = prev_col;
 
 
@@ -111,18 +110,17 @@ public class AmmoDisplay : MonoBehaviour
             {
                 // Cycles slots 0 → 1 → 2 → 0. The old and new objects are both looked up before
                 // current_weapon advances.
-                if (current_weapon > 1) current_index = 0;
-                else current_index = current_weapon + 1;
+                if (current_weapon > 1) next_slot = 0;
+                else next_slot = current_weapon + 1;
 
-                weaponManager.index = weapons_collection[current_index];
-                StartCoroutine(weaponManager.SwitchWeapons(weaponManager.allWeapons[weapons_collection[current_weapon]].gameObject, weaponManager.allWeapons[weapons_collection[current_index]].gameObject));
+                weaponManager.index = weapons_collection[next_slot];
+                StartCoroutine(weaponManager.SwitchWeapons(weaponManager.allWeapons[weapons_collection[current_weapon]].gameObject, weaponManager.allWeapons[weapons_collection[next_slot]].gameObject));
                 if (current_weapon > 1) current_weapon = 0;
                 else current_weapon++;
 
             }
 
 
-            Rect weapon_box = new Rect(Screen.width - 110, Screen.height - 55, 100, 45);
 
 
             if (weaponscript && weaponscript.GunType != WeaponScript.gunType.KNIFE)
@@ -143,17 +141,15 @@ public class AmmoDisplay : MonoBehaviour
                 for (int i = 0; i < weaponManager.allWeapons.Count; i++)
                     if (weaponManager.allWeapons[i] == currentWeapon && currentWeapon == weaponManager.SelectedWeapon)
                     {
-                        color = Mathf.Lerp(color, 0.9f, Time.deltaTime * 20);
-                        float alpha = color;
+                        highlight_alpha = Mathf.Lerp(highlight_alpha, 0.9f, Time.deltaTime * 20);
                         Color bg = GUI.color;
-                        bg.a = alpha;
+                        bg.a = highlight_alpha;
                         GUI.color = bg;
                     }
                     else
                     {
-                        float alpha = 0.3f;
                         Color bg = GUI.color;
-                        bg.a = alpha;
+                        bg.a = 0.3f;
                         GUI.color = bg;
                     }
                 GUILayout.EndHorizontal();

@@ -87,8 +87,7 @@ public class Bullet : MonoBehaviour
                 if (hit.transform.tag == "fat_Z_leg" || hit.transform.tag == "fat_Z_arm" || hit.transform.tag == "fat_Z_body" || hit.transform.tag == "fat_Z_head")
                 {
 					
-                    Transform tr = null;
-                    tr = hit.transform.parent;
+                    Transform tr = hit.transform.parent;
                     Instantiate(blood_splater, hit.point, rot);
                     // Climbs to the root, where zombie_ai_l3 must sit. The body-part tag tells it
                     // where the zombie was struck.
@@ -103,7 +102,7 @@ public class Bullet : MonoBehaviour
                     {
                         if (hit.transform.tag == impactObjects[i].name)
                         {
-                            GameObject impacthole = Instantiate(impactObjects[i], hit.point, rot) as GameObject;
+                            Instantiate(impactObjects[i], hit.point, rot);
                         }
                     }
                 }

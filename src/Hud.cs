@@ -26,7 +26,7 @@ public class Hud : MonoBehaviour {
 	float headshot_max_size;
 	public float rotateion;
 
-	int last_hradshot_count;
+	int last_headshot_count;
 
 
 
@@ -35,7 +35,7 @@ public class Hud : MonoBehaviour {
 		Sheight=800;
 		cocktail_explossion=false;
 		cocktail_bombs_qty=PlayerPrefs.GetInt("CocktailBomb",1);
-		last_hradshot_count=0;
+		last_headshot_count=0;
 		objectives=(Achivements)GameObject.Find("Objectives").GetComponent(typeof(Achivements));
 
 
@@ -45,8 +45,8 @@ public class Hud : MonoBehaviour {
 	{
 		// The popup is re-armed only when the Achivements headshot count has grown since the last
 		// frame. The count is remembered, so a single headshot triggers one popup only.
-		if(last_hradshot_count<objectives.local_headshots) {
-			last_hradshot_count=objectives.local_headshots;
+		if(last_headshot_count<objectives.local_headshots) {
+			last_headshot_count=objectives.local_headshots;
 			headshot_enable=true;
 			// Restarts the grow animation: the font size lerps from 10 toward 38 until
 			// HeadShot_PopUp reverses it.
@@ -77,7 +77,7 @@ public class Hud : MonoBehaviour {
 
 		if(GUI.Button(new Rect(Swidth-80,5,pause_tx.width,pause_tx.height),"",gui_skin.customStyles[29]))
 		{
-			((Main_flow)(((GameObject) transform.parent.gameObject).GetComponent(typeof(Main_flow)))).game_pause=true;
+			((Main_flow)transform.parent.gameObject.GetComponent(typeof(Main_flow))).game_pause=true;
 			((Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds))).Button_Sound();
 		}
 
@@ -126,10 +126,8 @@ public class Hud : MonoBehaviour {
 			GUI.DrawTexture(new Rect(1247.6f-(bullets.width/1.5f*i),772.3f, bullets.width, bullets.height), bullets);	
 		//////////////////////PLAYER HEALTH///////////
 		int counter= (-DamageTaken+PlayerPrefs.GetInt("health_player",100) ) / 20;
-		int hp;
-		hp=0;
-		int ht;
-		ht=0;
+		int hp=0;
+		int ht=0;
 
 		// Steps 0 to 5 fill the health bar and steps above 5 fill the armour bar, e.g. 140 gives
 		// 7, shown as hp=5 and ht=2. health_bar needs at least 6 textures and armor_bar needs at
@@ -206,8 +204,7 @@ public class Hud : MonoBehaviour {
 	/// </summary>
 	public virtual void  Cocktail_Explossion (){
 		
-		GameObject[] items=null;
-		items = GameObject.FindGameObjectsWithTag("zombie"); 
+		GameObject[] items = GameObject.FindGameObjectsWithTag("zombie"); 
 		
 		foreach (GameObject  item in items)
 		{
@@ -215,7 +212,6 @@ public class Hud : MonoBehaviour {
 			
 			
 		}
-		items=null;
 		cocktail_explossion=false;
 		
 		

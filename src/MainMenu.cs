@@ -66,7 +66,6 @@ public class MainMenu : MonoBehaviour {
 	}
 	
 	public virtual void  Main_Menu (){
-		MainMenu host = this;
 		GUI.DrawTexture(new Rect(0, 0, Swidth, Sheight),bg);
 		GUI.BeginGroup (new Rect (0, 0, Swidth, Sheight));
 		GUI.DrawTexture(new Rect(Swidth/2-title_.width/2+150, 20, title_.width, title_.height),title_);
@@ -80,7 +79,7 @@ public class MainMenu : MonoBehaviour {
 		if(GUI.Button(new Rect(20, 550 , Leader_board.width, Leader_board.height),"",guiSkin.customStyles[26]))
 		{
 			audio.Play();
-			host.showLeaderBoardUI();
+			showLeaderBoardUI();
 		}
 		if(GUI.Button(new Rect(-60, 650 ,about_us.width, about_us.height),"",guiSkin.customStyles[3]))
 		{

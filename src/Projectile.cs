@@ -67,12 +67,11 @@ public class Projectile: MonoBehaviour
 	}
 	
 	// бабах
-	public virtual void OnTriggerEnter (Collider collisiontemp)
+	public virtual void OnTriggerEnter (Collider other)
 	{
 		// Only the first trigger deals damage; the collider is switched off below so later
 		// overlaps stop.
 		if( collision_detect == true ) { return; }	
-		Collider collision = collisiontemp;
 		collision_detect = true;
 		
 		//Zombus Damageus nearby
