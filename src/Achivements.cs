@@ -441,7 +441,7 @@ public void  Mission_slide ()
 
                if(message_queue[i]==null)  break;
 
-        MainMenu.AutoResize(1280,800);
+        MainMenu.AutoResize((int)Swidth,(int)Sheight);
      
         // customStyles[30] is shared and changed in place. The heading uses the impact font, red
         // for warnings and yellow otherwise; the body is then set to white with the angry font.
@@ -1314,7 +1314,7 @@ public void OnGUI()
 
         if(mission_clear==1)
         {
-            MainMenu.AutoResize(1280,800);
+            MainMenu.AutoResize((int)Swidth,(int)Sheight);
 
             // The banner eases down from y -500 to y 100, covering 10% of the distance each GUI
             // call.
@@ -1325,7 +1325,7 @@ public void OnGUI()
         }
         if(mission_clear==2&&Main_flow.game_state!=3)
         {
-            MainMenu.AutoResize(1280,800);
+            MainMenu.AutoResize((int)Swidth,(int)Sheight);
             
         GUI.Label(new Rect(640,200,100,100),"LEVEL CLEAR",gui_skin.customStyles[7]);
         

@@ -77,7 +77,7 @@ public class Main_flow : MonoBehaviour {
     /// per GUI event, not per frame.
     /// </summary>
     public void OnGUI() {
-        MainMenu.AutoResize(1280, 800);
+        MainMenu.AutoResize((int)Swidth, (int)Sheight);
         // The hit overlay's alpha also carries into every panel drawn later in this pass;
         // Mission_Accomplished and Game_Pause reset it to 1 first.
         if (anim_state == 1) {
@@ -145,16 +145,16 @@ public class Main_flow : MonoBehaviour {
     }
 
     public void Hit_anim() {
-        GUI.DrawTexture(new Rect(0, 0, 1280, 800), bg);
+        GUI.DrawTexture(new Rect(0, 0, Swidth, Sheight), bg);
         blood_show();
     }
 
     public IEnumerator Death_anim() {
-        GUI.DrawTexture(new Rect(0, 0, 1280, 800), dead_blood);
+        GUI.DrawTexture(new Rect(0, 0, Swidth, Sheight), dead_blood);
         Color color = GUI.color;
         color.a = alpha_death;
         GUI.color = color;
-        GUI.DrawTexture(new Rect(0, 0, 1280, 800), full_red);
+        GUI.DrawTexture(new Rect(0, 0, Swidth, Sheight), full_red);
         if (alpha_death > 0.7f) {
             yield return new WaitForSeconds(1);
             anim_state = 3;
@@ -171,7 +171,7 @@ public class Main_flow : MonoBehaviour {
     }
 
     public void Mission_Failed() {
-        GUI.DrawTexture(new Rect(0, 0, 1280, 800), mission_fail);
+        GUI.DrawTexture(new Rect(0, 0, Swidth, Sheight), mission_fail);
         GUI.DrawTexture(new Rect(Swidth / 2 - gameover_tx.width / 2, 50, gameover_tx.width, gameover_tx.height), gameover_tx);
         Level_End_Buttons();
         GUI.BeginGroup(new Rect(Swidth / 2 - 50, 0, Swidth, Sheight));
@@ -248,7 +248,7 @@ public class Main_flow : MonoBehaviour {
         Color color = GUI.color;
         color.a = 1;
         GUI.color = color;
-        GUI.DrawTexture(new Rect(0, 0, 1280, 800), mission_fail);
+        GUI.DrawTexture(new Rect(0, 0, Swidth, Sheight), mission_fail);
         GUI.DrawTexture(new Rect(Swidth / 2 - levelclear_tx.width / 2, 50, levelclear_tx.width, levelclear_tx.height), levelclear_tx);
         Level_End_Buttons();
         GUI.BeginGroup(new Rect(Swidth / 2 - 50, 0, Swidth, Sheight));
@@ -275,7 +275,7 @@ public class Main_flow : MonoBehaviour {
         Color color = GUI.color;
         color.a = 1;
         GUI.color = color;
-        GUI.DrawTexture(new Rect(0, 0, 1280, 800), mission_fail);
+        GUI.DrawTexture(new Rect(0, 0, Swidth, Sheight), mission_fail);
         GUI.DrawTexture(new Rect(Swidth / 2 - game_pause_tx.width / 2, 50, game_pause_tx.width, game_pause_tx.height), game_pause_tx);
         Game_Pause_Buttons();
         GUI.BeginGroup(new Rect(Swidth / 2 - 50, 0, Swidth, Sheight));
