@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on: damage, kill counters, objectives, the HUD and the rocket.
+/// The rules that the game rests on: damage, kill counters, objectives, the HUD and the rocket.
 /// </summary>
 public class RuleTests
 {

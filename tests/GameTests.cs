@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job of the game, played through the example's scenes.
+/// One test for each part of the game, played through the example's scenes.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static int BulletsInRow() { return Host.draws.Count(d => d.text == "bullets"); }
 
