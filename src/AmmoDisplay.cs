@@ -121,8 +121,6 @@ public class AmmoDisplay : MonoBehaviour
             }
 
 
-
-
             if (weaponscript && weaponscript.GunType != WeaponScript.gunType.KNIFE)
             {
 
