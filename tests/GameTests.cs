@@ -10,7 +10,7 @@ public class GameTests
     static int BulletsInRow() { return Host.draws.Count(d => d.text == "bullets"); }
 
     // Shoots every zombie of level_1 in the head and waits for the level to end.
-    public static void ClearLevel1(System.Action<int> eachFrame)
+    static void ClearLevel1(System.Action<int> eachFrame)
     {
         Play.Start(2, "level1", "-1");
         for (var i = 0; i < 12; ++i) Play.Shoot("fat_Z_head");
